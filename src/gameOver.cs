@@ -18,6 +18,10 @@ public class gameOver : MonoBehaviour
 		Destroy1.isp1 = true;
 		displayplayer.p1 = string.Empty;
 		displayplayer.p2 = string.Empty;
+		Destroy1.frstm1 = true;
+		Destroy1.frstd1 = true;
+		Destroy1.frstm2 = true;
+		Destroy1.frstd2 = true;
 	}
 
 	// Update is called once per frame

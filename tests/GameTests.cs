@@ -121,6 +121,15 @@ public class GameTests
     }
 
     [Fact]
+    public void UndoBeforeTheFirstMoveAfterAFinishedGameChangesNothing()
+    {
+        Board();
+        Do(Win);
+        string screen = Do("click Play Again", "click Undo");
+        Assert.Contains("Player1 Text: Player 1\nPlayer2 Text: \nInstruction: Move....!!!\n", screen);
+    }
+
+    [Fact]
     public void PauseHidesTheHudAndResumeShowsIt()
     {
         Board();
