@@ -23,8 +23,8 @@ public class Destroy1 : MonoBehaviour
 	public static bool frstd1=true; //first destroy check for player1
 	public static bool frstm2=true; //first move check for player2
 	public static bool frstd2=true; //first destroy check for player2
-	public static Vector3 t;  //storing prev position of moved player
-	public static Vector3 t1;  //storing position of object destroyed
+	public static Vector3 prevPosition;  //storing prev position of moved player
+	public static Vector3 destroyedPosition;  //storing position of object destroyed
 	void Start()
 	{
 		instr = "Move....!!!";
@@ -52,7 +52,7 @@ public class Destroy1 : MonoBehaviour
 					// from (2,0,3), (3,0,4) is allowed but (4,0,3) is not.
 					if (Mathf.Abs(this.gameObject.transform.position.x - player1.transform.position.x) <= 1 && Mathf.Abs(this.gameObject.transform.position.z - player1.transform.position.z) <= 1)
 					{
-						t = player1.transform.position; //stored prev position
+						prevPosition = player1.transform.position; //stored prev position
 						player1.transform.position = this.gameObject.transform.position;
 						AudioSource.PlayClipAtPoint(clip1, this.gameObject.transform.position);
 						isMove = false;
@@ -96,7 +96,7 @@ public class Destroy1 : MonoBehaviour
 				{
 					if (Mathf.Abs(this.gameObject.transform.position.x - player2.transform.position.x) <= 1 && Mathf.Abs(this.gameObject.transform.position.z - player2.transform.position.z) <= 1)
 					{
-						t = player2.transform.position; //stored prev position
+						prevPosition = player2.transform.position; //stored prev position
 						player2.transform.position = this.gameObject.transform.position;
 						AudioSource.PlayClipAtPoint(clip1, this.gameObject.transform.position);
 						isMove = false;
@@ -125,8 +125,8 @@ public class Destroy1 : MonoBehaviour
 			if (this.gameObject.transform.position != player1.transform.position && this.gameObject.transform.position != player2.transform.position)
 			{
 				AudioSource.PlayClipAtPoint(clip2, this.gameObject.transform.position);
-				// t1 lets Undo1 find and reactivate this tile later.
-				t1 = this.gameObject.transform.position;
+				// destroyedPosition lets Undo1 find and reactivate this tile later.
+				destroyedPosition = this.gameObject.transform.position;
 				// Deactivated rather than destroyed so undo can bring it back.
 				this.gameObject.SetActive(false);  //destroy stone and store position of it
 				if (isp1)

@@ -27,11 +27,11 @@ public class Undo1 : MonoBehaviour
 			return;
 		if (Destroy1.isp1) //player 1
 		{
-			// Mid-turn after moving: send player 1 back to t.
+			// Mid-turn after moving: send player 1 back to prevPosition.
 			if (!Destroy1.isMove && !Destroy1.frstm1) 
 			{
 				count++;
-				player1.transform.position = Destroy1.t;  //move chance undo
+				player1.transform.position = Destroy1.prevPosition;  //move chance undo
 				Destroy1.isMove = true;
 				Destroy1.instr = "Move....!!!";
 			}
@@ -41,7 +41,7 @@ public class Undo1 : MonoBehaviour
 				{
 					// Stones are identified by position since the hidden tile is not otherwise
 					// tracked.
-					if (obj.tag == "stone" && obj.transform.position == Destroy1.t1)
+					if (obj.tag == "stone" && obj.transform.position == Destroy1.destroyedPosition)
 					{
 						count++;
 						obj.SetActive(true);  //restore prev stone chance undo
@@ -59,7 +59,7 @@ public class Undo1 : MonoBehaviour
 			{
 				foreach (GameObject obj in objectArray)
 				{
-					if (obj.tag == "stone" && obj.transform.position == Destroy1.t1)
+					if (obj.tag == "stone" && obj.transform.position == Destroy1.destroyedPosition)
 					{
 						count++;
 						obj.SetActive(true);  //restore prev stone
@@ -72,7 +72,7 @@ public class Undo1 : MonoBehaviour
 			}
 			else if (!Destroy1.isMove && !Destroy1.frstm2)
 			{
-				player2.transform.position = Destroy1.t; //restore prev position
+				player2.transform.position = Destroy1.prevPosition; //restore prev position
 				Destroy1.isMove = true;
 				Destroy1.instr = "Move....!!!";
 				count++;
