@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// </summary>
 public class playername : MonoBehaviour
 {
-    public static string p;
+    public static string enteredName;
     public Text name1;
     void Start()
     {
@@ -19,17 +19,17 @@ public class playername : MonoBehaviour
     }
     public void updateName()
     {
-        p = name1.text.ToString();
+        enteredName = name1.text;
         Debug.Log(this.gameObject.name+"   "+ this.transform.parent.gameObject);
         // The parent's name decides which player the text belongs to; other parents change
         // nothing.
         if (this.transform.parent.gameObject.name == "player1 input")
         {
-            displayplayer.p1 = p;
+            displayplayer.p1 = enteredName;
         }
         if (this.transform.parent.gameObject.name == "player2 input")
         {
-            displayplayer.p2 = p;
+            displayplayer.p2 = enteredName;
         }
         Debug.Log(displayplayer.p1+"   "+ displayplayer.p2);
     }
