@@ -29,8 +29,7 @@ public class Pause : MonoBehaviour {
 	//Funciton for Pause button.
 	public void onPause()
 	{
-		GameObject targetobject =GameObject.FindGameObjectWithTag("MainCamera");
-		AudioSource sound = targetobject.GetComponent<AudioSource>();
+		AudioSource sound = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 		Debug.Log ("Paused");
 		pauseButton.SetActive (false);
 		p1.SetActive (false);
@@ -49,8 +48,7 @@ public class Pause : MonoBehaviour {
     //Funciton for Resume button.
     public void onUnPause()
 	{
-		GameObject targetobject =GameObject.FindGameObjectWithTag("MainCamera");
-		AudioSource sound = targetobject.GetComponent<AudioSource>();
+		AudioSource sound = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
 		Debug.Log ("UnPaused");
 		pauseButton.SetActive (true);
 		p1.SetActive (true);

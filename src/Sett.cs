@@ -16,8 +16,7 @@ public class Sett : MonoBehaviour
     //Funciton for Settings button to mute/unmute.
     public void onSett()
     {
-        GameObject targetobject = GameObject.FindGameObjectWithTag("MainCamera");
-        AudioSource sound = targetobject.GetComponent<AudioSource>();
+        AudioSource sound = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<AudioSource>();
         // Disabling the component, not just muting, stops playback.
         sound.enabled = !sound.enabled;
         if (sound.enabled)
